@@ -1,0 +1,30 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Builds a 5 by 5 stack of physics cubes, one unit apart, at z = 50.
+/// </summary>
+[Serializable]
+public class BrickWallCode : MonoBehaviour
+{
+	public BrickWallCode()
+	{
+	}
+
+	public virtual void Start()
+	{
+		for (int i = 0; i < 5; i = checked(1 + i))
+		{
+			for (int j = 0; j < 5; j = checked(1 + j))
+			{
+				GameObject gameObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
+				gameObject.AddComponent(typeof(Rigidbody));
+				gameObject.transform.position = new UnityEngine.Vector3((float)j, (float)i, (float)50);
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

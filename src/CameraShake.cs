@@ -1,0 +1,40 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Adds a temporary rigidbody while the quake flag is set, so physics jostles the camera.
+/// </summary>
+[Serializable]
+public class CameraShake : MonoBehaviour
+{
+	private Rigidbody arb;
+
+	public CameraShake()
+	{
+	}
+
+	public virtual void FixedUpdate()
+	{
+	}
+
+	public virtual void Update()
+	{
+		CameraShake me = this;
+		me.Shake();
+	}
+
+	public virtual void Shake()
+	{
+		if (EarthQuake.quake)
+		{
+			// A new rigidbody is added every frame while quaking; each is destroyed 0.17 seconds
+			// later.
+			this.arb = (Rigidbody)this.gameObject.AddComponent("Rigidbody");
+			UnityEngine.Object.Destroy(this.arb, 0.17f);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,48 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Once the quake starts, replaces this object with the rocks prefab after delayTime seconds.
+/// </summary>
+[Serializable]
+public class CavernCollapse : MonoBehaviour
+{
+	public Transform rocksPrefab;
+
+	public float delayTime;
+
+	private Transform rocks;
+
+	public CavernCollapse()
+	{
+		this.delayTime = 1f;
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual IEnumerator FallDown()
+	{
+		if (EarthQuake.quake)
+		{
+			yield return new WaitForSeconds(this.delayTime);
+			UnityEngine.Object.Destroy(this.gameObject);
+			this.rocks = (Transform)UnityEngine.Object.Instantiate(this.rocksPrefab, this.transform.position, this.transform.rotation);
+		}
+	}
+
+	public virtual void FixedUpdate()
+	{
+		CavernCollapse me = this;
+		MonoBehaviour component = me;
+		// A new coroutine starts every physics step; while quaking, several may be waiting at once
+		// until the object is destroyed.
+		component.StartCoroutine(me.FallDown());
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,39 @@
+using System;
+using UnityEngine;
+using System.Collections;
+
+public class SateliteRedButtonUp : MonoBehaviour
+{
+	public Transform buttonDown;
+	private Vector3 POS;
+
+	public SateliteRedButtonUp()
+	{
+	}
+
+	public void Awake()
+	{
+		this.POS = this.transform.position;
+	}
+
+	/// <summary>
+	/// Because this is a coroutine, the half-second wait lets the sound start before the bomb flag
+	/// is set and the button is removed.
+	/// </summary>
+	public IEnumerator OnTriggerEnter(Collider other)
+	{
+		if (other.gameObject.tag == "Player")
+		{
+			UnityEngine.Object.Instantiate(this.buttonDown, this.POS, this.transform.rotation);
+			(this.audio as AudioSource).Play();
+			yield return new WaitForSeconds(0.5f);
+			TimeBomb.blow = true;
+			ExplodeOnImpact.EnemiesRemaining--;
+			UnityEngine.Object.Destroy(this.gameObject);
+		}
+	}
+
+	public void Main()
+	{
+	}
+}
