@@ -20,8 +20,8 @@ public abstract class SceneTest
 	protected static GameObject Make(string name, string tag, params Type[] components) =>
 		new GameObject(name, components) { tag = tag };
 
-	protected static T Add<T>(string name, string tag = "Untagged") where T : Component =>
-		Make(name, tag, typeof(T)).GetComponent<T>();
+	protected static T Add<T>(string name, string tag = "Untagged", params Type[] others) where T : Component =>
+		Make(name, tag, others).AddComponent(typeof(T)) as T;
 
 	protected static Transform Prefab(string name, string tag = "Untagged", params Type[] components)
 	{
@@ -30,9 +30,11 @@ public abstract class SceneTest
 		return prefab.transform;
 	}
 
+	protected static GameObject Player() => Make("Engine", "Player", typeof(Collider), typeof(AudioSource), typeof(Light));
+
 	protected static void Play(float seconds, float frame = 0.02f)
 	{
-		for (float t = 0; t < seconds - 1e-4f; t += frame)
+		for (int i = (int)Math.Round(seconds / frame); i > 0; i--)
 			Host.Frame(frame);
 	}
 
@@ -43,5 +45,14 @@ public abstract class SceneTest
 	protected static void Hit(Component target, GameObject other) =>
 		target.gameObject.SendMessage("OnCollisionEnter", new Collision(other));
 
-	protected static int Count(string name) => Array.FindAll(UnityEngine.Object.FindObjectsOfType(typeof(Transform)), t => t.name == name).Length;
+	/// <summary>How many objects of that name are in the scene.</summary>
+	protected static int Count(string name) =>
+		Array.FindAll((Transform[])UnityEngine.Object.FindObjectsOfType(typeof(Transform)), t => t.gameObject.name == name).Length;
+
+	/// <summary>Clicks the button with that text in the next frame, and plays the frame.</summary>
+	protected static void Click(string text)
+	{
+		GUI.Click(text);
+		Host.Frame();
+	}
 }
