@@ -14,8 +14,11 @@ public class SateliteDishFire : MonoBehaviour
 
 	public void Update()
 	{
+		SateliteDishFire self_ = this;
+		// Each frame with blow set starts another Smoke, as SateliteUnKenimatic starts UnKen.
 		if (TimeBomb.blow)
 		{
+			this.StartCoroutine_Auto(self_.Smoke());
 		}
 	}
 
