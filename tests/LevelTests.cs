@@ -4,9 +4,6 @@ using Xunit;
 /// <summary>The levels' set pieces and props.</summary>
 public class LevelTests : SceneTest
 {
-	static void Near(Vector3 expected, Vector3 actual) =>
-		Assert.True((expected - actual).magnitude < 0.01f, $"expected {expected}, was {actual}");
-
 	static bool Shown(string name) => GameObject.Find(name).renderer.enabled;
 	static bool Solid(string name) => !GameObject.Find(name).collider.isTrigger;
 

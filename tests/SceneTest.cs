@@ -45,6 +45,9 @@ public abstract class SceneTest
 	protected static void Hit(Component target, GameObject other) =>
 		target.gameObject.SendMessage("OnCollisionEnter", new Collision(other));
 
+	protected static void Near(Vector3 expected, Vector3 actual) =>
+		Assert.True((expected - actual).magnitude < 0.01f, $"expected {expected}, was {actual}");
+
 	/// <summary>How many objects of that name are in the scene.</summary>
 	protected static int Count(string name) =>
 		Array.FindAll((Transform[])UnityEngine.Object.FindObjectsOfType(typeof(Transform)), t => t.gameObject.name == name).Length;

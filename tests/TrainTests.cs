@@ -4,9 +4,6 @@ using Xunit;
 /// <summary>The train, its weapons, the enemies' guns and the boss.</summary>
 public class TrainTests : SceneTest
 {
-	static void Near(Vector3 expected, Vector3 actual) =>
-		Assert.True((expected - actual).magnitude < 0.05f, $"expected {expected}, was {actual}");
-
 	MoveAround Train()
 	{
 		var train = Add<MoveAround>("Engine", "Player");
