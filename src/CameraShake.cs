@@ -25,10 +25,10 @@ public class CameraShake : MonoBehaviour
 
 	public virtual void Shake()
 	{
-		if (EarthQuake.quake)
+		if (EarthQuake.quake && this.rigidbody == null)
 		{
-			// A new rigidbody is added every frame while quaking; each is destroyed 0.17 seconds
-			// later.
+			// A rigidbody is added in every frame of the quake that has none; each is destroyed
+			// 0.17 seconds later.
 			this.arb = (Rigidbody)this.gameObject.AddComponent("Rigidbody");
 			UnityEngine.Object.Destroy(this.arb, 0.17f);
 		}

@@ -28,6 +28,8 @@ public class CavernCollapse : MonoBehaviour
 		if (EarthQuake.quake)
 		{
 			yield return new WaitForSeconds(this.delayTime);
+			if (this.rocks != null)
+				yield break;
 			UnityEngine.Object.Destroy(this.gameObject);
 			this.rocks = (Transform)UnityEngine.Object.Instantiate(this.rocksPrefab, this.transform.position, this.transform.rotation);
 		}
@@ -38,7 +40,7 @@ public class CavernCollapse : MonoBehaviour
 		CavernCollapse me = this;
 		MonoBehaviour component = me;
 		// A new coroutine starts every physics step; while quaking, several may be waiting at once
-		// until the object is destroyed.
+		// until the object is destroyed. Only the first to finish drops the rocks.
 		component.StartCoroutine(me.FallDown());
 	}
 

@@ -13,6 +13,7 @@ public class Elevator : MonoBehaviour
 {
 	public float smoothTime = 15;
 	private float yVelocity = 0f;
+	private bool timing = false;
 	private Transform train;
 	private Transform car;
 	private Transform glass;
@@ -46,8 +47,8 @@ public class Elevator : MonoBehaviour
 			{
 				float newPosition = Mathf.SmoothDamp(transform.position.y, 93.74378f * -1, ref yVelocity, smoothTime);
 				transform.position = new Vector3(transform.position.x, newPosition, transform.position.z);
-				// This is started every frame while moving. Each coroutine waits 18 s, so the trip
-				// ends about 18 s after it begins, then flips isUp.
+				// This is started every frame while moving, but only the trip's first one waits 18 s,
+				// so the trip ends about 18 s after it begins, then flips isUp.
 				StartCoroutine(SetDown());
 			}
 			else
@@ -117,8 +118,10 @@ public class Elevator : MonoBehaviour
 		}
 	}
 
-	public IEnumerator OnTriggerExit()
+	public IEnumerator OnTriggerExit(Collider other)
 	{
+		if (other.gameObject.tag != "Player")
+			yield break;
 		train.transform.parent = null;
 		car.transform.parent = null;
 		yield return new WaitForSeconds(1);
@@ -130,21 +133,25 @@ public class Elevator : MonoBehaviour
 
 	public IEnumerator SetUp()
 	{
-		if (isOn)
+		if (isOn && !timing)
 		{
+			timing = true;
 			yield return new WaitForSeconds(18);
 			isOn = false;
 			isUp = true;
+			timing = false;
 		}
 	}
 
 	public IEnumerator SetDown()
 	{
-		if (isOn)
+		if (isOn && !timing)
 		{
+			timing = true;
 			yield return new WaitForSeconds(18);
 			isOn = false;
 			isUp = false;
+			timing = false;
 		}
 	}
 }

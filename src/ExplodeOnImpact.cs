@@ -24,7 +24,10 @@ public class ExplodeOnImpact : MonoBehaviour
 
 	public void Start()
 	{
-		// Every instance's Start rewrites these shared counts and clears IsDone and dead.
+		// Enemy shots are spawned during play, so they leave the level's shared state alone; every
+		// other instance's Start rewrites these shared counts and clears IsDone and dead.
+		if (this.gameObject.tag == "enemyProjo")
+			return;
 		EnemiesRemaining = MoveAround.GlobalCount;
 		EnemiesTotal = MoveAround.GlobalCount;
 		Time.timeScale = 1;

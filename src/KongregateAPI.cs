@@ -57,9 +57,7 @@ public class KongregateAPI : MonoBehaviour
 //        Kills this instance if the other instance has  primaryScript = true.
         bool shouldDie = false;
 		KongregateAPI[] behaviours = GameObject.FindObjectsOfType( typeof( KongregateAPI ) ) as KongregateAPI[];
-		// The last object in the array is never checked, so with two instances only the first
-		// one's flag decides whether this one dies.
-		for( int i = 0; i < behaviours.Length - 1; i++ )
+		for( int i = 0; i < behaviours.Length; i++ )
 			if( behaviours[i].primaryScript )
 				shouldDie = true;
         

@@ -18,8 +18,8 @@ public static bool laserSound = false;
 	
 	public IEnumerator LaserFire() {
 		
-		// GetKeyDown is true only on the press frame, so the beam shows for that single frame and
-		// is hidden on the next one.
+		// GetKeyDown is true only on the press frame; isShowingLaser keeps the next frames'
+		// coroutines from hiding the beam until its 0.3 seconds are up.
 		if (Input.GetKeyDown(KeyCode.Space) && LaserPickup.gotLaser) {
 			
 		renderer.enabled = true;
@@ -27,8 +27,10 @@ public static bool laserSound = false;
 		// just then.
 		collide.collider.isTrigger = false;
 		audio.Play();
+		isShowingLaser = true;
 		yield return new WaitForSeconds(0.3f);
-		} else {
+		isShowingLaser = false;
+		} else if (!isShowingLaser) {
 		renderer.enabled = false;
 		collide.collider.isTrigger = true;
 		}

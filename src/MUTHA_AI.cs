@@ -54,13 +54,12 @@ public void Awake () {
 			// Killing the boss takes the laser away from the player.
 			LaserPickup.gotLaser = false;
 			// Destroy waits until the end of the frame, so the coroutine keeps running for now; a
-			// destroyed object's coroutines stop, though, so the line after the wait may never
-			// run.
+			// destroyed object's coroutines stop, though, so dead is set before the wait.
 			Destroy(gameObject);
 			theClonedExplosion = (Transform)Instantiate(explosion, transform.position, transform.rotation);
 			ExplodeOnImpact.EnemiesRemaining -= 1;
-			yield return new WaitForSeconds(1);
 			MUTHA_AI.dead = true;
+			yield return new WaitForSeconds(1);
 		}
 	}
 	public void Main()

@@ -64,6 +64,7 @@ public class QuitScrpt : MonoBehaviour
 			}			
 			if (GUI.Button (new Rect (Screen.width / 2 - 75, Screen.height / 2 - 50, 
 			                          170, 25), "Quit")) {				
+				Time.timeScale = 1;
 				Application.LoadLevel (3);			
 			}		
 		}	

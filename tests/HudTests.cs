@@ -23,6 +23,8 @@ public class HudTests : SceneTest
 
 		Hit(first.transform, shell);
 		Hit(first.transform, shell);
+		// An enemy shot carrying the script is spawned during play; its Start must keep the count.
+		Object.Instantiate(Prefab("Shot", "enemyProjo", typeof(ExplodeOnImpact)), Vector3.zero, Quaternion.identity);
 		Host.Frame();
 		Assert.True(first == null);
 		Assert.Equal(1, Count("Explosion(Clone)"));
@@ -220,7 +222,7 @@ public class HudTests : SceneTest
 		Assert.Equal(1, Time.timeScale);
 		Assert.Empty(GUI.shown);
 
-		foreach ((string button, int level, float scale) in new[] { ("Restart Level", 1, 1f), ("New Game", 0, 1f), ("Quit", 3, 0f) })
+		foreach ((string button, int level, float scale) in new[] { ("Restart Level", 1, 1f), ("New Game", 0, 1f), ("Quit", 3, 1f) })
 		{
 			Time.timeScale = 1;
 			Application.LoadLevel(1);
@@ -283,10 +285,15 @@ public class HudTests : SceneTest
 	[Fact]
 	public void KongregateKeepsOneInstanceAcrossLoads()
 	{
+		GameObject older = Make("Holder", "Untagged");
 		var first = Add<KongregateAPI>("KongregateAPI");
 		var second = Add<KongregateAPI>("KongregateAPI");
 		Host.Frame();
 		Assert.False(second);
+		// A later instance on an older object finds the primary last in the list.
+		var late = (KongregateAPI)older.AddComponent(typeof(KongregateAPI));
+		Host.Frame();
+		Assert.False(late);
 		Application.LoadLevel(2);
 		Host.Frame();
 		Assert.True(first);

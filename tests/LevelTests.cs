@@ -115,6 +115,8 @@ public class LevelTests : SceneTest
 		piece.rocksPrefab = Prefab("Rocks");
 		EarthQuake.quake = true;
 		Host.Frame();
+		// A second physics step in the same frame, as when a frame runs long.
+		piece.gameObject.SendMessage("FixedUpdate");
 		Near(new Vector3(10, 0.3f, 0), ground.transform.position);
 		Assert.NotNull(camera.transform.rigidbody);
 		Play(0.5f);
@@ -158,17 +160,20 @@ public class LevelTests : SceneTest
 		Assert.True(drop > 10);
 		Near(new Vector3(0, 1 - drop, 0), train.transform.position);
 
-		lift.gameObject.SendMessage("OnTriggerExit");
+		lift.gameObject.SendMessage("OnTriggerExit", train.collider);
 		Play(1.1f, 0.1f);
 		Assert.True(train.transform.parent == null && car.transform.parent == null);
 		Assert.True(TurretControl.canShoot && Solid("Elevator_Door"));
 
-		Play(20, 0.1f);
+		// The ride back starts within 18 s of the first ride's end.
+		Play(2, 0.1f);
 		EarthQuake.quake = true;
 		Touch(lift, train);
 		Play(8.6f, 0.1f);
 		Assert.Equal((daylight, false, false, false, false), (RenderSettings.ambientLight, RenderSettings.fog, train.transform.light.enabled, EarthQuake.quake, car.audio.isPlaying));
 		Assert.True(-0.7217388f - lift.transform.position.y < drop);
+		Play(12, 0.1f);
+		Assert.True(Elevator.isUp && !Elevator.isOn);
 	}
 
 	[Fact]

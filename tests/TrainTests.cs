@@ -171,7 +171,7 @@ public class TrainTests : SceneTest
 	}
 
 	[Fact]
-	public void LaserFiresOnlyOnTheFrameSpaceIsPressedAfterPickup()
+	public void LaserFiresForAMomentWhenSpaceIsPressedAfterPickup()
 	{
 		var cannon = Add<LaserCanonScript>("Laser", "PlayerLaser", typeof(Renderer), typeof(AudioSource));
 		GameObject beam = Make("LaserBeamCollider", "PlayerLaser", typeof(Collider));
@@ -190,7 +190,10 @@ public class TrainTests : SceneTest
 		Host.Frame();
 		Assert.True(cannon.renderer.enabled && cannon.audio.isPlaying);
 		Assert.False(beam.collider.isTrigger);
-		Host.Frame();
+		Play(0.28f);
+		Assert.True(cannon.renderer.enabled);
+		Assert.False(beam.collider.isTrigger);
+		Play(0.04f);
 		Assert.False(cannon.renderer.enabled);
 		Assert.True(beam.collider.isTrigger);
 	}
@@ -224,7 +227,7 @@ public class TrainTests : SceneTest
 		Hit(boss, Make("Beam", "PlayerLaser"));
 		Host.Frame();
 		Assert.False(boss);
-		Assert.Equal((2, 1, false, 2), (Count("Baby(Clone)"), Count("Explosion(Clone)"), LaserPickup.gotLaser, ExplodeOnImpact.EnemiesRemaining));
+		Assert.Equal((2, 1, false, 2, true), (Count("Baby(Clone)"), Count("Explosion(Clone)"), LaserPickup.gotLaser, ExplodeOnImpact.EnemiesRemaining, MUTHA_AI.dead));
 	}
 
 	[Fact]
