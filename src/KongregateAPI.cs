@@ -20,7 +20,7 @@ public class KongregateAPI : MonoBehaviour
         // Expects "id|name|token"; fewer than three fields throws, and a non-numeric id goes
         // through parseInt.
         string[] userInfoParams = ((string)userInfoString).Split('|');
-        userId = (int)UnityBuiltins.parseInt(userInfoParams[0]);
+        userId = UnityBuiltins.parseInt(userInfoParams[0]);
         username = userInfoParams[1];
         gameAuthToken = userInfoParams[2];
     }

@@ -27,10 +27,9 @@ public class RocketLauncher : MonoBehaviour
 
 	public void Update()
 	{
-		RocketLauncher self_ = this;
 		// A new coroutine starts every frame. It only acts on the frame Space is pressed, after a
 		// pickup, and before the first shot.
-		this.StartCoroutine_Auto(self_.fire());
+		this.StartCoroutine(this.fire());
 	}
 
 	public IEnumerator fire()

@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 using UnityEngine;
 
 public class RocketPickup : MonoBehaviour
@@ -21,10 +19,10 @@ public class RocketPickup : MonoBehaviour
 	public void OnTriggerEnter(Collider other)
 	{
 		// Destroy takes effect at the end of the frame, so the lines below still run.
-		if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(other.collider, "tag"), "Player"))
+		if (other.collider.tag == "Player")
 		{
 			UnityEngine.Object.Destroy(this.gameObject);
-			(ShowLauncher.renderer as Renderer).enabled = true;
+			ShowLauncher.renderer.enabled = true;
 			// gotIt arms RocketLauncher for one shot, and firing clears it.
 			RocketPickup.gotIt = true;
 			SmoothTankFollow.CanShoot = true;

@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 using UnityEngine;
 
 public class RocketPrefab : MonoBehaviour
@@ -37,11 +35,11 @@ public class RocketPrefab : MonoBehaviour
 
 	public void OnCollisionEnter(Collision other)
 	{
-		if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(other.gameObject, "tag"), "Enemy"))
+		if (other.gameObject.tag == "Enemy")
 		{
 			UnityEngine.Object.Destroy(this.gameObject);
 		}
-		else if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(other.gameObject, "tag"), "InitWayPoint"))
+		else if (other.gameObject.tag == "InitWayPoint")
 		{
 			UnityEngine.Object.Destroy(other.gameObject);
 			this.wayPoint = GameObject.Find("TankTurret").transform;

@@ -14,11 +14,10 @@ public class SateliteDishFire : MonoBehaviour
 
 	public void Update()
 	{
-		SateliteDishFire self_ = this;
 		// Each frame with blow set starts another Smoke, as SateliteUnKenimatic starts UnKen.
 		if (TimeBomb.blow)
 		{
-			this.StartCoroutine_Auto(self_.Smoke());
+			this.StartCoroutine(this.Smoke());
 		}
 	}
 

@@ -25,7 +25,7 @@ public class SateliteRedButtonUp : MonoBehaviour
 		if (other.gameObject.tag == "Player")
 		{
 			UnityEngine.Object.Instantiate(this.buttonDown, this.POS, this.transform.rotation);
-			(this.audio as AudioSource).Play();
+			this.audio.Play();
 			yield return new WaitForSeconds(0.5f);
 			TimeBomb.blow = true;
 			ExplodeOnImpact.EnemiesRemaining--;

@@ -18,17 +18,16 @@ public class SateliteUnKenimatic : MonoBehaviour
 
 	public void Update()
 	{
-		SateliteUnKenimatic self_ = this;
 		// Each frame with blow set starts another UnKen. After 'time' seconds the cone becomes
 		// physics-driven.
 		if (TimeBomb.blow)
-			this.StartCoroutine_Auto(self_.UnKen());
+			this.StartCoroutine(this.UnKen());
 	}
 
 	public IEnumerator UnKen()
 	{
 		yield return new WaitForSeconds(this.time);
-		(this.me.rigidbody as Rigidbody).isKinematic = false;
+		this.me.rigidbody.isKinematic = false;
 	}
 
 	public void Main()

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using System.Collections;
 
@@ -24,7 +23,7 @@ public class Score : MonoBehaviour
 	public void OnGUI()
 	{
 		if (Score.show)
-			GUI.Box(new Rect(0, 73, 150, 25), RuntimeServices.op_Addition("Score : ", Score.score));
+			GUI.Box(new Rect(0, 73, 150, 25), "Score : " + Score.score);
 	}
 
 	public static IEnumerator Finish()

@@ -16,7 +16,6 @@ namespace UnityEngine
 
 		/// <summary>Runs the routine to its first yield now; the host resumes it in later frames.</summary>
 		public void StartCoroutine(IEnumerator routine) => Host.Run(this, routine);
-		public void StartCoroutine_Auto(IEnumerator routine) => Host.Run(this, routine);
 
 		public static void print(object message) => Debug.Log(message);
 	}
