@@ -13,13 +13,13 @@ public class BrickWallCode : MonoBehaviour
 
 	public virtual void Start()
 	{
-		for (int i = 0; i < 5; i = checked(1 + i))
+		for (int i = 0; i < 5; i++)
 		{
-			for (int j = 0; j < 5; j = checked(1 + j))
+			for (int j = 0; j < 5; j++)
 			{
 				GameObject gameObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
 				gameObject.AddComponent(typeof(Rigidbody));
-				gameObject.transform.position = new UnityEngine.Vector3((float)j, (float)i, (float)50);
+				gameObject.transform.position = new Vector3(j, i, 50);
 			}
 		}
 	}

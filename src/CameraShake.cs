@@ -19,8 +19,7 @@ public class CameraShake : MonoBehaviour
 
 	public virtual void Update()
 	{
-		CameraShake me = this;
-		me.Shake();
+		this.Shake();
 	}
 
 	public virtual void Shake()
@@ -30,7 +29,7 @@ public class CameraShake : MonoBehaviour
 			// A rigidbody is added in every frame of the quake that has none; each is destroyed
 			// 0.17 seconds later.
 			this.arb = (Rigidbody)this.gameObject.AddComponent("Rigidbody");
-			UnityEngine.Object.Destroy(this.arb, 0.17f);
+			Destroy(this.arb, 0.17f);
 		}
 	}
 

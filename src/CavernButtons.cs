@@ -51,22 +51,22 @@ public class CavernButtons : MonoBehaviour
 			// DidIt blocks a second count from the same button during the 0.1 second wait.
 			this.DidIt = true;
 			this.audio.Play();
-			GlobalVar.cavernButtonCount = checked(GlobalVar.cavernButtonCount + 1);
+			GlobalVar.cavernButtonCount++;
 			yield return new WaitForSeconds(0.1f);
-			this.replaceButton = (Transform)UnityEngine.Object.Instantiate(this.YellowButtonDown, this.transform.position, this.transform.rotation);
+			this.replaceButton = (Transform)Instantiate(this.YellowButtonDown, this.transform.position, this.transform.rotation);
 			// The object is destroyed after this frame, so the rest of this coroutine still runs
 			// once more.
-			UnityEngine.Object.Destroy(this.gameObject);
+			Destroy(this.gameObject);
 			this.DidIt = false;
 		}
 		// The ready check happens on trigger, so the red button only changes on a later player
 		// contact after the count has reached 3.
 		if (this.ready)
 		{
-			GameObject redDown = UnityEngine.GameObject.Find("RedButtonDown");
-			UnityEngine.Object.Destroy(redDown);
-			UnityEngine.Vector3 position = new UnityEngine.Vector3(252.1154f * -1, 92.43398f * -1, 394.8531f * -1);
-			UnityEngine.Object.Instantiate(this.RedButtonUp, position, UnityEngine.Quaternion.identity);
+			GameObject redDown = GameObject.Find("RedButtonDown");
+			Destroy(redDown);
+			Vector3 position = new Vector3(-252.1154f, -92.43398f, -394.8531f);
+			Instantiate(this.RedButtonUp, position, Quaternion.identity);
 		}
 	}
 

@@ -30,18 +30,16 @@ public class CavernCollapse : MonoBehaviour
 			yield return new WaitForSeconds(this.delayTime);
 			if (this.rocks != null)
 				yield break;
-			UnityEngine.Object.Destroy(this.gameObject);
-			this.rocks = (Transform)UnityEngine.Object.Instantiate(this.rocksPrefab, this.transform.position, this.transform.rotation);
+			Destroy(this.gameObject);
+			this.rocks = (Transform)Instantiate(this.rocksPrefab, this.transform.position, this.transform.rotation);
 		}
 	}
 
 	public virtual void FixedUpdate()
 	{
-		CavernCollapse me = this;
-		MonoBehaviour component = me;
 		// A new coroutine starts every physics step; while quaking, several may be waiting at once
 		// until the object is destroyed. Only the first to finish drops the rocks.
-		component.StartCoroutine(me.FallDown());
+		this.StartCoroutine(this.FallDown());
 	}
 
 	public virtual void Main()

@@ -20,18 +20,18 @@ public class CavernDoor : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		this.engine = UnityEngine.GameObject.Find("Engine").transform;
-		this.doorBlock = UnityEngine.GameObject.Find("Cavern Door_Block");
+		this.engine = GameObject.Find("Engine").transform;
+		this.doorBlock = GameObject.Find("Cavern Door_Block");
 	}
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		if (other.gameObject.tag == "Player")
 		{
-			if (UnityEngine.RenderSettings.fog)
+			if (RenderSettings.fog)
 			{
 				// Fog turning off also starts the engine sound if it is not already playing.
-				UnityEngine.RenderSettings.fog = false;
+				RenderSettings.fog = false;
 				if (!this.engine.audio.isPlaying)
 				{
 					this.engine.audio.Play();
@@ -39,7 +39,7 @@ public class CavernDoor : MonoBehaviour
 			}
 			else
 			{
-				UnityEngine.RenderSettings.fog = true;
+				RenderSettings.fog = true;
 			}
 		}
 	}

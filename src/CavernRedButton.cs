@@ -23,9 +23,9 @@ public class CavernRedButton : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		this.fence = UnityEngine.GameObject.Find("Fence_Golden1").transform;
-		this.fence2 = UnityEngine.GameObject.Find("Fence_Golden2").transform;
-		this.shield = UnityEngine.GameObject.Find("Fence_Golden_Shield");
+		this.fence = GameObject.Find("Fence_Golden1").transform;
+		this.fence2 = GameObject.Find("Fence_Golden2").transform;
+		this.shield = GameObject.Find("Fence_Golden_Shield");
 	}
 
 	public virtual IEnumerator OnTriggerEnter(Collider other)
@@ -35,13 +35,13 @@ public class CavernRedButton : MonoBehaviour
 			this.audio.Play();
 			// The half-second wait lets the press sound begin before this object is destroyed.
 			yield return new WaitForSeconds(0.5f);
-			UnityEngine.Vector3 position = this.transform.position;
-			UnityEngine.Object.Instantiate(this.RedButtonDown, position, UnityEngine.Quaternion.identity);
+			Vector3 position = this.transform.position;
+			Instantiate(this.RedButtonDown, position, Quaternion.identity);
 			// Everything after this still runs, because Destroy waits until the end of the frame.
-			UnityEngine.Object.Destroy(this.gameObject);
-			UnityEngine.Object.Destroy(this.fence.gameObject);
-			UnityEngine.Object.Destroy(this.fence2.gameObject);
-			UnityEngine.Object.Destroy(this.shield);
+			Destroy(this.gameObject);
+			Destroy(this.fence.gameObject);
+			Destroy(this.fence2.gameObject);
+			Destroy(this.shield);
 		}
 	}
 

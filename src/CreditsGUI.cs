@@ -30,36 +30,34 @@ public class CreditsGUI : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		CreditsGUI me = this;
-		UnityEngine.GUI.Box(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2 - 400), (float)(UnityEngine.Screen.height / 2 - 300), (float)800, (float)400), controlTexture);
+		GUI.Box(new Rect(Screen.width / 2 - 400, Screen.height / 2 - 300, 800, 400), controlTexture);
 		if (this.display)
 		{
 			// The score box is hidden once either button has been clicked.
-			UnityEngine.GUI.Box(new UnityEngine.Rect((float)0, (float)90, (float)330, (float)25), KongregateAPI.username + "'s Score :  " + Score.score);
+			GUI.Box(new Rect(0, 90, 330, 25), KongregateAPI.username + "'s Score :  " + Score.score);
 		}
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2 - 75), (float)(UnityEngine.Screen.height / 2 - 25), (float)170, (float)25), "Play Again"))
+		if (GUI.Button(new Rect(Screen.width / 2 - 75, Screen.height / 2 - 25, 170, 25), "Play Again"))
 		{
 			Score.score = 0;
 			Score.lvlScore = 0;
 			this.display = false;
-			MonoBehaviour component = me;
 			// Nothing waits for this coroutine; the level load on the next line goes ahead at
 			// once, so the 20 second wait has no effect.
-			component.StartCoroutine(me.Wait());
-			UnityEngine.Application.LoadLevel(1);
+			this.StartCoroutine(this.Wait());
+			Application.LoadLevel(1);
 			// Turning the score display back on for the level being loaded.
 			Score.show = true;
 		}
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2 - 75), (float)(UnityEngine.Screen.height / 2 - 1), (float)170, (float)25), "Visit Us"))
+		if (GUI.Button(new Rect(Screen.width / 2 - 75, Screen.height / 2 - 1, 170, 25), "Visit Us"))
 		{
 			this.display = false;
-			UnityEngine.Application.OpenURL("http://www.studio.example/Hover_Train");
+			Application.OpenURL("http://www.studio.example/Hover_Train");
 		}
 	}
 
 	public virtual IEnumerator Wait()
 	{
-		yield return new WaitForSeconds((float)20);
+		yield return new WaitForSeconds(20);
 	}
 
 	public virtual void Main()

@@ -15,29 +15,29 @@ public class DeadGUI : MonoBehaviour
 	public DeadGUI()
 	{
 		// Read again in Awake, where the loaded level index is current.
-		this.ThisLevel = UnityEngine.Application.loadedLevel;
-		this.NextLevel = checked(1 + this.ThisLevel);
+		this.ThisLevel = Application.loadedLevel;
+		this.NextLevel = this.ThisLevel + 1;
 	}
 
 	public virtual void Awake()
 	{
-		this.ThisLevel = UnityEngine.Application.loadedLevel;
-		this.NextLevel = checked(1 + this.ThisLevel);
+		this.ThisLevel = Application.loadedLevel;
+		this.NextLevel = this.ThisLevel + 1;
 	}
 
 	public virtual void OnGUI()
 	{
 		if (ExplodeOnImpact.dead)
 		{
-			UnityEngine.GUI.Box(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2 - 200), (float)(UnityEngine.Screen.height / 2 - 200), (float)400, (float)400), "\n\nThat Wasn\'t Very Smart. \n\nNow You\'re Dead.  ");
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2 - 75), (float)(UnityEngine.Screen.height / 2 - 100), (float)170, (float)25), "Restart Level"))
+			GUI.Box(new Rect(Screen.width / 2 - 200, Screen.height / 2 - 200, 400, 400), "\n\nThat Wasn\'t Very Smart. \n\nNow You\'re Dead.  ");
+			if (GUI.Button(new Rect(Screen.width / 2 - 75, Screen.height / 2 - 100, 170, 25), "Restart Level"))
 			{
 				// Reloads the same level without touching the score.
-				UnityEngine.Application.LoadLevel(this.ThisLevel);
+				Application.LoadLevel(this.ThisLevel);
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2 - 75), (float)(UnityEngine.Screen.height / 2 - 75), (float)170, (float)25), "Quit"))
+			if (GUI.Button(new Rect(Screen.width / 2 - 75, Screen.height / 2 - 75, 170, 25), "Quit"))
 			{
-				UnityEngine.Application.LoadLevel(3);
+				Application.LoadLevel(3);
 			}
 		}
 	}

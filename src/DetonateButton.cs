@@ -40,11 +40,11 @@ public class DetonateButton : MonoBehaviour
 			this.audio.Play();
 			// The points and the pressed button are only applied after the 0.6 second delay.
 			yield return new WaitForSeconds(0.6f);
-			Score.lvlScore = checked(Score.lvlScore + 500);
-			Score.score = checked(Score.score + 500);
-			this.replaceButton = (Transform)UnityEngine.Object.Instantiate(this.RedButtonDown, this.transform.position, this.transform.rotation);
-			ExplodeOnImpact.EnemiesRemaining = checked(ExplodeOnImpact.EnemiesRemaining - 1);
-			UnityEngine.Object.Destroy(this.gameObject);
+			Score.lvlScore += 500;
+			Score.score += 500;
+			this.replaceButton = (Transform)Instantiate(this.RedButtonDown, this.transform.position, this.transform.rotation);
+			ExplodeOnImpact.EnemiesRemaining--;
+			Destroy(this.gameObject);
 			yield return new WaitForSeconds(2f);
 		}
 	}

@@ -25,11 +25,9 @@ public class EarthQuake : MonoBehaviour
 
 	public virtual void Update()
 	{
-		EarthQuake me = this;
-		MonoBehaviour component = me;
 		// A new coroutine starts every frame, so several overlapping shakes run for as long as
 		// quake stays true.
-		component.StartCoroutine(me.Shake());
+		this.StartCoroutine(this.Shake());
 	}
 
 	public virtual IEnumerator Shake()

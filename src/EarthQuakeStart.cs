@@ -34,14 +34,14 @@ public class EarthQuakeStart : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		this.sound = UnityEngine.GameObject.Find("Fuel Car").transform;
-		this.monkey = UnityEngine.GameObject.Find("Monkey_Head");
-		this.monkeyPickup = UnityEngine.GameObject.Find("MonkeyHeadPickup").transform;
-		this.doorBlock = UnityEngine.GameObject.Find("Cavern Door_Block");
-		this.crackSound = UnityEngine.GameObject.Find("Cavern Door 1");
-		this.stand = UnityEngine.GameObject.Find("GemStand");
-		this.e_Door = UnityEngine.GameObject.Find("Elevator_Door");
-		this.quakeTrigger = UnityEngine.GameObject.Find("EarthQuakeTrigger");
+		this.sound = GameObject.Find("Fuel Car").transform;
+		this.monkey = GameObject.Find("Monkey_Head");
+		this.monkeyPickup = GameObject.Find("MonkeyHeadPickup").transform;
+		this.doorBlock = GameObject.Find("Cavern Door_Block");
+		this.crackSound = GameObject.Find("Cavern Door 1");
+		this.stand = GameObject.Find("GemStand");
+		this.e_Door = GameObject.Find("Elevator_Door");
+		this.quakeTrigger = GameObject.Find("EarthQuakeTrigger");
 	}
 
 	public virtual IEnumerator OnTriggerEnter(Collider other)
@@ -49,13 +49,13 @@ public class EarthQuakeStart : MonoBehaviour
 		if (other.gameObject.tag == "Player" && this.canShake)
 		{
 			// canShake limits this to one time, so the enemy count goes down by only one.
-			ExplodeOnImpact.EnemiesRemaining = checked(ExplodeOnImpact.EnemiesRemaining - 1);
+			ExplodeOnImpact.EnemiesRemaining--;
 			this.canShake = false;
 			this.monkeyPickup.renderer.enabled = true;
 			this.e_Door.renderer.enabled = false;
 			this.e_Door.collider.isTrigger = true;
-			UnityEngine.Object.Destroy(this.monkey);
-			UnityEngine.Object.Destroy(this.stand);
+			Destroy(this.monkey);
+			Destroy(this.stand);
 			this.sound.audio.Play();
 			// These static flags are read by the quake, shake, collapse and pillar scripts.
 			EarthQuake.quake = true;
@@ -63,7 +63,7 @@ public class EarthQuakeStart : MonoBehaviour
 			this.doorBlock.renderer.enabled = false;
 			this.doorBlock.collider.isTrigger = true;
 			// The crack sound plays 4 seconds after the quake begins.
-			yield return new WaitForSeconds((float)4);
+			yield return new WaitForSeconds(4);
 			this.crackSound.audio.Play();
 		}
 	}

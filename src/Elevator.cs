@@ -43,7 +43,7 @@ public class Elevator : MonoBehaviour
 		{
 			if (isUp == true)
 			{
-				float newPosition = Mathf.SmoothDamp(transform.position.y, 93.74378f * -1, ref yVelocity, smoothTime);
+				float newPosition = Mathf.SmoothDamp(transform.position.y, -93.74378f, ref yVelocity, smoothTime);
 				transform.position = new Vector3(transform.position.x, newPosition, transform.position.z);
 				// This is started every frame while moving, but only the trip's first one waits 18 s,
 				// so the trip ends about 18 s after it begins, then flips isUp.
@@ -51,7 +51,7 @@ public class Elevator : MonoBehaviour
 			}
 			else
 			{
-				float y = Mathf.SmoothDamp(transform.position.y, 0.7217388f * -1, ref yVelocity, smoothTime);
+				float y = Mathf.SmoothDamp(transform.position.y, -0.7217388f, ref yVelocity, smoothTime);
 				transform.position = new Vector3(transform.position.x, y, transform.position.z);
 				StartCoroutine(SetUp());
 			}

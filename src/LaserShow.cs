@@ -15,8 +15,7 @@ public float InRange = 100;
 	}
 	
 	public IEnumerator LaserFire() {
-		float dist = 0;
-		dist = (target.position - transform.position).sqrMagnitude;
+		float dist = (target.position - transform.position).sqrMagnitude;
 
 		// Compares squared lengths, so InRange 100 means a squared distance under 10000.
 		if (dist < InRange * InRange) {

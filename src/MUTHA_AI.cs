@@ -49,8 +49,8 @@ public void Awake () {
 		if(hit.gameObject.tag == "PlayerLaser"){
 			// Both children spawn at the same spot and rotation; the side position and rotation
 			// fields are never used.
-			object lastKnownPositionL = Instantiate( baby, transform.position, transform.rotation);
-			object lastKnownPositionR = Instantiate( baby, transform.position, transform.rotation);
+			Instantiate( baby, transform.position, transform.rotation);
+			Instantiate( baby, transform.position, transform.rotation);
 			// Killing the boss takes the laser away from the player.
 			LaserPickup.gotLaser = false;
 			// Destroy waits until the end of the frame, so the coroutine keeps running for now; a

@@ -37,14 +37,14 @@ public class RocketLauncher : MonoBehaviour
 		if (!this.shot && Input.GetKeyDown(KeyCode.Space) && RocketPickup.gotIt)
 		{
 			this.shot = true;
-			Transform rocket = (Transform) UnityEngine.Object.Instantiate(this.bulletPrefab, this.transform.Find("LauncherSpawnPoint").transform.position, Quaternion.identity);
+			Transform rocket = (Transform)Instantiate(this.bulletPrefab, this.transform.Find("LauncherSpawnPoint").transform.position, Quaternion.identity);
 			rocket.gameObject.tag = "Rocket";
 			rocket.rigidbody.AddForce(this.transform.forward * this.velocity);
 			turn = true;
 			RocketPickup.gotIt = false;
 			// The launcher object itself is destroyed ten seconds after its single shot.
 			yield return new WaitForSeconds(10f);
-			UnityEngine.Object.Destroy(this.gameObject);
+			Destroy(this.gameObject);
 		}
 	}
 

@@ -21,7 +21,7 @@ public class RocketPickup : MonoBehaviour
 		// Destroy takes effect at the end of the frame, so the lines below still run.
 		if (other.collider.tag == "Player")
 		{
-			UnityEngine.Object.Destroy(this.gameObject);
+			Destroy(this.gameObject);
 			ShowLauncher.renderer.enabled = true;
 			// gotIt arms RocketLauncher for one shot, and firing clears it.
 			RocketPickup.gotIt = true;

@@ -37,11 +37,11 @@ public class RocketPrefab : MonoBehaviour
 	{
 		if (other.gameObject.tag == "Enemy")
 		{
-			UnityEngine.Object.Destroy(this.gameObject);
+			Destroy(this.gameObject);
 		}
 		else if (other.gameObject.tag == "InitWayPoint")
 		{
-			UnityEngine.Object.Destroy(other.gameObject);
+			Destroy(other.gameObject);
 			this.wayPoint = GameObject.Find("TankTurret").transform;
 		}
 	}

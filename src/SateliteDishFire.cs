@@ -27,7 +27,7 @@ public class SateliteDishFire : MonoBehaviour
 	public IEnumerator Smoke()
 	{
 		yield return new WaitForSeconds(this.time);
-		UnityEngine.Object.Instantiate(this.spawn, this.transform.position, this.transform.rotation);
+		Instantiate(this.spawn, this.transform.position, this.transform.rotation);
 	}
 
 	public void Main()

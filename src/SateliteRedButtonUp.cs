@@ -24,12 +24,12 @@ public class SateliteRedButtonUp : MonoBehaviour
 	{
 		if (other.gameObject.tag == "Player")
 		{
-			UnityEngine.Object.Instantiate(this.buttonDown, this.POS, this.transform.rotation);
+			Instantiate(this.buttonDown, this.POS, this.transform.rotation);
 			this.audio.Play();
 			yield return new WaitForSeconds(0.5f);
 			TimeBomb.blow = true;
 			ExplodeOnImpact.EnemiesRemaining--;
-			UnityEngine.Object.Destroy(this.gameObject);
+			Destroy(this.gameObject);
 		}
 	}
 

@@ -17,7 +17,7 @@ public class Score : MonoBehaviour
 	public void Awake()
 	{
 		// Kept across scene loads so the on-screen score survives level changes.
-		UnityEngine.Object.DontDestroyOnLoad(this.transform.gameObject);
+		DontDestroyOnLoad(this.transform.gameObject);
 	}
 
 	public void OnGUI()
