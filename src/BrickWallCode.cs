@@ -17,9 +17,9 @@ public class BrickWallCode : MonoBehaviour
 		{
 			for (int j = 0; j < 5; j++)
 			{
-				GameObject gameObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
-				gameObject.AddComponent(typeof(Rigidbody));
-				gameObject.transform.position = new Vector3(j, i, 50);
+				GameObject brick = GameObject.CreatePrimitive(PrimitiveType.Cube);
+				brick.AddComponent(typeof(Rigidbody));
+				brick.transform.position = new Vector3(j, i, 50);
 			}
 		}
 	}

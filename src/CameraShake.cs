@@ -7,7 +7,7 @@ using UnityEngine;
 [Serializable]
 public class CameraShake : MonoBehaviour
 {
-	private Rigidbody arb;
+	private Rigidbody body;
 
 	public CameraShake()
 	{
@@ -28,8 +28,8 @@ public class CameraShake : MonoBehaviour
 		{
 			// A rigidbody is added in every frame of the quake that has none; each is destroyed
 			// 0.17 seconds later.
-			this.arb = (Rigidbody)this.gameObject.AddComponent("Rigidbody");
-			Destroy(this.arb, 0.17f);
+			this.body = (Rigidbody)this.gameObject.AddComponent("Rigidbody");
+			Destroy(this.body, 0.17f);
 		}
 	}
 

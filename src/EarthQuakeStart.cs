@@ -21,7 +21,7 @@ public class EarthQuakeStart : MonoBehaviour
 
 	private GameObject stand;
 
-	private GameObject e_Door;
+	private GameObject elevatorDoor;
 
 	private GameObject quakeTrigger;
 
@@ -40,7 +40,7 @@ public class EarthQuakeStart : MonoBehaviour
 		this.doorBlock = GameObject.Find("Cavern Door_Block");
 		this.crackSound = GameObject.Find("Cavern Door 1");
 		this.stand = GameObject.Find("GemStand");
-		this.e_Door = GameObject.Find("Elevator_Door");
+		this.elevatorDoor = GameObject.Find("Elevator_Door");
 		this.quakeTrigger = GameObject.Find("EarthQuakeTrigger");
 	}
 
@@ -52,8 +52,8 @@ public class EarthQuakeStart : MonoBehaviour
 			ExplodeOnImpact.EnemiesRemaining--;
 			this.canShake = false;
 			this.monkeyPickup.renderer.enabled = true;
-			this.e_Door.renderer.enabled = false;
-			this.e_Door.collider.isTrigger = true;
+			this.elevatorDoor.renderer.enabled = false;
+			this.elevatorDoor.collider.isTrigger = true;
 			Destroy(this.monkey);
 			Destroy(this.stand);
 			this.sound.audio.Play();

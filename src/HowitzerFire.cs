@@ -7,7 +7,7 @@ public Transform explosion;
 public float zOffset= 8;
 public float xOffset = 8;
 private Transform theClonedExplosion;
-private Vector3 lstKnownPOS;
+private Vector3 lastKnownPosition;
 Vector3 target;
 Transform train;
 Transform gun;
@@ -69,8 +69,8 @@ public IEnumerator Shoot(){
 		yield return new WaitForSeconds(3);
 		// The blast lands offset from where the train is now, so a moving target can drive out
 		// from under it during the three-second warning.
-		lstKnownPOS = new Vector3(train.position.x+xOffset, train.position.y, train.position.z+zOffset);
-		theClonedExplosion = (Transform)Instantiate(explosion, lstKnownPOS, train.rotation);
+		lastKnownPosition = new Vector3(train.position.x+xOffset, train.position.y, train.position.z+zOffset);
+		theClonedExplosion = (Transform)Instantiate(explosion, lastKnownPosition, train.rotation);
         CanShoot=false;
 		yield return new WaitForSeconds(1);
         CanShoot=false;

@@ -76,10 +76,10 @@ public class MoveAround : MonoBehaviour {
 		if(AmmoCount > 250)AmmoCount = 250;
 		// Two shells are fired every frame the key is held, costing 2 napalm per frame.
 		if( AmmoCount > 0 && Input.GetKey(KeyCode.Space)){
-			Transform bullit = (Transform)Instantiate( bullitPrefab, GameObject.Find("SpawnPoint").transform.position, Quaternion.identity );
-			bullit.rigidbody.AddForce(transform.forward * 3000);
-			 bullit = (Transform)Instantiate( bullitPrefab, GameObject.Find("SpawnPoint2").transform.position, Quaternion.identity );
-			bullit.rigidbody.AddForce(transform.forward * 3000);
+			Transform bullet = (Transform)Instantiate( bullitPrefab, GameObject.Find("SpawnPoint").transform.position, Quaternion.identity );
+			bullet.rigidbody.AddForce(transform.forward * 3000);
+			 bullet = (Transform)Instantiate( bullitPrefab, GameObject.Find("SpawnPoint2").transform.position, Quaternion.identity );
+			bullet.rigidbody.AddForce(transform.forward * 3000);
 			AmmoCount-=2;
 		}
 	}

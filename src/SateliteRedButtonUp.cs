@@ -5,7 +5,7 @@ using System.Collections;
 public class SateliteRedButtonUp : MonoBehaviour
 {
 	public Transform buttonDown;
-	private Vector3 POS;
+	private Vector3 startPosition;
 
 	public SateliteRedButtonUp()
 	{
@@ -13,7 +13,7 @@ public class SateliteRedButtonUp : MonoBehaviour
 
 	public void Awake()
 	{
-		this.POS = this.transform.position;
+		this.startPosition = this.transform.position;
 	}
 
 	/// <summary>
@@ -24,7 +24,7 @@ public class SateliteRedButtonUp : MonoBehaviour
 	{
 		if (other.gameObject.tag == "Player")
 		{
-			Instantiate(this.buttonDown, this.POS, this.transform.rotation);
+			Instantiate(this.buttonDown, this.startPosition, this.transform.rotation);
 			this.audio.Play();
 			yield return new WaitForSeconds(0.5f);
 			TimeBomb.blow = true;

@@ -4,7 +4,7 @@ using System.Collections;
 public class SateliteUnKenimatic : MonoBehaviour
 {
 	public float time;
-	private Transform me;
+	private Transform cone;
 
 	public SateliteUnKenimatic()
 	{
@@ -13,7 +13,7 @@ public class SateliteUnKenimatic : MonoBehaviour
 
 	public void Awake()
 	{
-		this.me = GameObject.Find("SateliteCone").transform;
+		this.cone = GameObject.Find("SateliteCone").transform;
 	}
 
 	public void Update()
@@ -27,7 +27,7 @@ public class SateliteUnKenimatic : MonoBehaviour
 	public IEnumerator UnKen()
 	{
 		yield return new WaitForSeconds(this.time);
-		this.me.rigidbody.isKinematic = false;
+		this.cone.rigidbody.isKinematic = false;
 	}
 
 	public void Main()
